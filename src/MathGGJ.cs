@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class MathGGJ
+{
+    public static Vector2 GetVector2(string input)
+    {
+        // This accepts both "(x,y)" and "x,y". It throws if there are fewer than two
+        // comma-separated parts.
+        if (input.StartsWith("(") && input.EndsWith(")"))
+        {
+            input = input.Substring(1, input.Length - 2);
+        }
+
+        // split the items
+        string[] sArray = input.Split(',');
+
+        // assign at the correct place
+        float x = float.Parse(sArray[0]);
+        // float.Parse uses the current culture, so a decimal comma would break the split on ','.
+        float y = float.Parse(sArray[1]);
+        Vector2 pos = new Vector2(x, y);
+        return pos;
+    }
+}
