@@ -15,9 +15,9 @@ public class MathGGJ
         string[] sArray = input.Split(',');
 
         // assign at the correct place
-        float x = float.Parse(sArray[0]);
-        // float.Parse uses the current culture, so a decimal comma would break the split on ','.
-        float y = float.Parse(sArray[1]);
+        // The numbers are read with a decimal point whatever the culture, as Vector2 prints them.
+        float x = float.Parse(sArray[0], System.Globalization.CultureInfo.InvariantCulture);
+        float y = float.Parse(sArray[1], System.Globalization.CultureInfo.InvariantCulture);
         Vector2 pos = new Vector2(x, y);
         return pos;
     }

@@ -1,0 +1,4 @@
+public interface ICanvasController
+{
+    void Notify(string _sender, string _command);
+}

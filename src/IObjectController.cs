@@ -1,0 +1,4 @@
+public interface IObjectController
+{
+    void Notify(string _sender, string _command);
+}

@@ -1,0 +1,4 @@
+public interface ISceneNotifier
+{
+    void Notify(string _sender, string _command);
+}
