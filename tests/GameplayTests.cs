@@ -1,0 +1,79 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The scripts keep static state (GameplayScene.playerIndex, GatheringEvent.events).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test loads the scene that the start loads and clicks its buttons by label.
+public class GameplayTests
+{
+    static readonly string[] ActionMenu = { "Move", "Gather", "Repair", "Kill" };
+
+    [Fact]
+    public void StartShowsTheFirstPlayersMenuEmptyInventoriesAndOneZombieOnTile10()
+    {
+        var game = new Game();
+
+        Assert.Equal(0, GameplayScene.playerIndex);
+        Assert.Equal(ActionMenu, game.Buttons());
+        for (int player = 0; player < 4; player++)
+            Assert.Empty(game.Inventory(player));
+        for (int tile = 0; tile < 25; tile++)
+            Assert.Equal(tile == 10 ? 1 : 0, game.Zombies(tile));
+    }
+
+    [Fact]
+    public void MoveOffersTheNeighbouringSquaresAndPassesTheTurn()
+    {
+        var game = new Game();
+        game.Click("Move");
+        Assert.Equal(new[] { "Cancel", "move_btn (2,1)", "move_btn (1,2)", "move_btn (3,2)", "move_btn (2,3)" }, game.Buttons());
+        game.Click("Cancel");
+        Assert.Equal(0, GameplayScene.playerIndex);
+        Assert.Equal(ActionMenu, game.Buttons());
+
+        // At the right edge nothing is offered off the board or on the next row's start.
+        game.Players.SetPosition(0, new Vector2(4, 1));
+        game.Click("Move");
+        Assert.Equal(new[] { "Cancel", "move_btn (4,0)", "move_btn (3,1)", "move_btn (4,2)" }, game.Buttons());
+        game.Click("move_btn (4,2)");
+
+        Assert.Equal(new Vector2(4, 2), game.Players.GetPosition(0));
+        Assert.Equal(1, GameplayScene.playerIndex);
+        Assert.Equal(ActionMenu, game.Buttons());
+    }
+
+    [Fact]
+    public void ToolboxesCarriedIntoTheLaboratoryAreStoredThere()
+    {
+        var game = new Game();
+        game.Players.SetPosition(0, new Vector2(4, 3));
+        game.Players.EquipPlayer(0, Player.Item.Toolbox);
+        game.Players.EquipPlayer(0, Player.Item.Molotov);
+        game.Players.EquipPlayer(0, Player.Item.Toolbox);
+        game.Click("Move");
+        game.Click("move_btn (4,4)");
+
+        Assert.Equal(2, GameplayScene.toolBoxCounter);
+        Assert.Equal(new[] { "Molotov" }, game.Inventory(0));
+    }
+
+    [Fact]
+    public void AfterTheFourthTurnZombiesSpreadAndTheFirstPlayerGoesAgain()
+    {
+        var game = new Game();
+        for (int player = 0; player < 4; player++)
+        {
+            game.Click("Move");
+            game.Click("move_btn (2,1)");
+        }
+
+        Assert.Equal(0, GameplayScene.playerIndex);
+        Assert.Equal(ActionMenu, game.Buttons());
+        // Tile 10 keeps its zombie and sends two to its neighbours, none across the row's edge.
+        Assert.Equal(1, game.Zombies(10));
+        Assert.Equal(2, game.Zombies(5) + game.Zombies(11) + game.Zombies(15));
+        Assert.Equal(3, Enumerable.Range(0, 25).Sum(game.Zombies));
+    }
+}
