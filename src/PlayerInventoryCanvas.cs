@@ -54,13 +54,13 @@ public class PlayerInventoryCanvas : BaseCanvas
     {
         if (isOn)
         {
-            // Only the first item.Count buttons are toggled; the rest keep their current state.
-            for (int i = 0; i < item.Count; i++)
+            // One button for each item, up to the five slots; the rest keep their current state.
+            for (int i = 0; i < item.Count && i < 5; i++)
                 this.inventory_btn[playerIndex, i].gameObject.SetActive(true);
         }
         else
         {
-            for (int i = 0; i < item.Count; i++)
+            for (int i = 0; i < item.Count && i < 5; i++)
                 this.inventory_btn[playerIndex, i].gameObject.SetActive(false);
         }
     }
@@ -81,7 +81,8 @@ public class PlayerInventoryCanvas : BaseCanvas
                 // Copies the indices so each listener refers to its own slot.
                 int indexI = i, indexJ = j;
                 // The command is the item's enum number as text, taken from the slot's current
-                // sprite.
+                // sprite. Each run replaces the listener, so one click sends one command.
+                this.inventory_btn[i, j].onClick.RemoveAllListeners();
                 this.inventory_btn[i, j].onClick.AddListener(() => this.NotifyController(inventory_btn[indexI, indexJ].name, 
                                                              this.GetItemFromImage(this.inventory_img[indexI, indexJ]).ToString()));
                 // Buttons start hidden until SetInventoryButton turns them on.

@@ -76,4 +76,32 @@ public class GameplayTests
         Assert.Equal(2, game.Zombies(5) + game.Zombies(11) + game.Zombies(15));
         Assert.Equal(3, Enumerable.Range(0, 25).Sum(game.Zombies));
     }
+
+    [Fact]
+    public void KillWithAnItemKillsOneZombieAndPassesOneTurn()
+    {
+        var game = new Game();
+        game.Players.EquipPlayer(1, Player.Item.Molotov);
+        game.Players.SetPosition(1, new Vector2(0, 2));
+        game.Click("Move");
+        game.Click("move_btn (2,1)");
+
+        game.Click("Kill");
+        Assert.Equal(new[] { "Player2 item 1" }, game.Buttons());
+        game.Click("Player2 item 1");
+        Assert.Equal(0, game.Zombies(10));
+        Assert.Equal(2, GameplayScene.playerIndex);
+        Assert.Equal(ActionMenu, game.Buttons());
+
+        // Without an item the same player is asked again.
+        game.Click("Kill");
+        Assert.Equal(2, GameplayScene.playerIndex);
+        Assert.Equal(ActionMenu, game.Buttons());
+
+        // A sixth item has no slot of its own.
+        for (int item = 0; item < 6; item++)
+            game.Players.EquipPlayer(2, Player.Item.RollingPin);
+        game.Click("Kill");
+        Assert.Equal(5, game.Buttons().Count);
+    }
 }
