@@ -19,7 +19,8 @@ public class GameplayScene : BaseScene
     /// </summary>
     public static int playerIndex;
     /// <summary>
-    /// Repair needs exactly 5. Nothing shown here increments this counter.
+    /// Toolboxes stored in the laboratory: Player adds those it carries in. Repair needs 5 or
+    /// more.
     /// </summary>
     public static int toolBoxCounter;
     public static bool isCure;
@@ -100,17 +101,16 @@ public class GameplayScene : BaseScene
             }
             else if(_command == ActionPhaseCanvas.EnumButton.Repair.ToString())
             {
-                // Repairing needs exactly five toolboxes. With 4, it prints "1 more toolbox".
-                if (toolBoxCounter == 5)
+                // Repairing needs five toolboxes or more. With 4, it prints "1 more toolbox".
+                if (toolBoxCounter >= 5)
                 {
-                    // The check stops at 3, but the cure is set at 5, so once the counter reaches
-                    // 3 it never increases again.
+                    // The third repair develops the cure; later ones find the lab repaired.
                     if (repairCounter == 3)
                         Debug.Log("This lab is already repaired!");
                     else
                     {
                         repairCounter++;
-                        if(repairCounter >= 5)
+                        if(repairCounter >= 3)
                         {
                             isCure = true;
                             Debug.Log("You developed a cure!");

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -103,5 +105,49 @@ public class GameplayTests
             game.Players.EquipPlayer(2, Player.Item.RollingPin);
         game.Click("Kill");
         Assert.Equal(5, game.Buttons().Count);
+    }
+
+    [Fact]
+    public void RepairNeedsFiveStoredToolboxesAndTheThirdRepairDevelopsTheCure()
+    {
+        var game = new Game();
+        CarryToolboxesIntoTheLaboratory(game, 0, 4);
+        Assert.Contains("You need 1 more toolbox to repair.", Logged(() => game.Click("Repair")));
+        Assert.Equal(ActionMenu, game.Buttons());
+
+        CarryToolboxesIntoTheLaboratory(game, 1, 2);
+        game.Click("Repair");
+        game.Click("Repair");
+        Assert.False(GameplayScene.isCure);
+        Assert.Contains("You developed a cure!", Logged(() => game.Click("Repair")));
+        Assert.True(GameplayScene.isCure);
+        Assert.Contains("This lab is already repaired!", Logged(() => game.Click("Repair")));
+        Assert.Equal(2, GameplayScene.playerIndex);
+    }
+
+    static void CarryToolboxesIntoTheLaboratory(Game game, int player, int toolboxes)
+    {
+        game.Players.SetPosition(player, new Vector2(4, 3));
+        for (int i = 0; i < toolboxes; i++)
+            game.Players.EquipPlayer(player, Player.Item.Toolbox);
+        game.Click("Move");
+        game.Click("move_btn (4,4)");
+    }
+
+    // What Debug.Log prints while the action runs.
+    static string Logged(Action action)
+    {
+        TextWriter output = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(output);
+        }
+        return log.ToString();
     }
 }
