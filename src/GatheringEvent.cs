@@ -93,9 +93,9 @@ public class GatheringEvent : MonoBehaviour
     
     public static EnumEvent PickEvent()
     {
-        // The last remaining card is never drawn. Once one card is left, every pick returns
+        // Every card is drawn, the last one too. Once the deck is empty, every pick returns
         // BadLuck.
-        if(events.Count > 1)
+        if(events.Count > 0)
         {
             // The draw is random, so the shuffle does not set the order of draws.
             int i = UnityEngine.Random.Range(0, events.Count);

@@ -125,6 +125,44 @@ public class GameplayTests
         Assert.Equal(2, GameplayScene.playerIndex);
     }
 
+    [Fact]
+    public void GatherAtAGatheringSpotShowsTheCardThenAppliesIt()
+    {
+        var game = new Game();
+        game.Players.SetPosition(0, new Vector2(3, 2));
+        SetDeck(GatheringEvent.EnumEvent.Molotov);
+        game.Click("Gather");
+        Assert.Equal(new[] { Player.Item.Molotov }, game.Players.GetItems(0));
+        Assert.Equal(new[] { "Molotov" }, game.Inventory(0));
+        Assert.Equal(1, GameplayScene.playerIndex);
+        Assert.Equal(ActionMenu, game.Buttons());
+
+        game.Players.SetPosition(1, new Vector2(3, 2));
+        SetDeck(GatheringEvent.EnumEvent.Zombie);
+        game.Click("Gather");
+        Assert.Equal(1, game.Zombies(13));
+
+        // The start square is no gathering spot.
+        game.Click("Gather");
+        Assert.Equal(2, GameplayScene.playerIndex);
+        Assert.Equal(ActionMenu, game.Buttons());
+    }
+
+    [Fact]
+    public void PickEventDrawsEveryCardBeforeItFallsBackToBadLuck()
+    {
+        SetDeck(GatheringEvent.EnumEvent.Toolbox, GatheringEvent.EnumEvent.Zombie);
+        var drawn = new[] { GatheringEvent.PickEvent(), GatheringEvent.PickEvent() };
+        Assert.Equal(new[] { GatheringEvent.EnumEvent.Toolbox, GatheringEvent.EnumEvent.Zombie }, drawn.OrderBy(card => card));
+        Assert.Equal(GatheringEvent.EnumEvent.BadLuck, GatheringEvent.PickEvent());
+    }
+
+    static void SetDeck(params GatheringEvent.EnumEvent[] cards)
+    {
+        GatheringEvent.events.Clear();
+        GatheringEvent.events.AddRange(cards);
+    }
+
     static void CarryToolboxesIntoTheLaboratory(Game game, int player, int toolboxes)
     {
         game.Players.SetPosition(player, new Vector2(4, 3));
