@@ -17,7 +17,7 @@ namespace UnityEngine
         static readonly List<GameObject> destroying = new List<GameObject>();
 
         /// <summary>
-        /// Awakes every script of these hierarchies now, and starts them before the next frame.
+        /// Calls Awake on every script of these hierarchies now, and Start before the next frame.
         /// </summary>
         public static void Load(params GameObject[] roots)
         {

@@ -14,7 +14,7 @@ namespace UnityEngine
         /// <summary>
         /// Copies the whole hierarchy with its components and their serialized fields (public or
         /// [SerializeField]). References to objects inside the original point at their copies,
-        /// references outside it stay. The copy is named "<original>(Clone)" and is awake.
+        /// references outside it stay. The copy is named as the original with "(Clone)" after it, and is awake.
         /// </summary>
         public static GameObject Instantiate(GameObject original)
         {
