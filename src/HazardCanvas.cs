@@ -136,9 +136,9 @@ public class HazardCanvas : BaseCanvas
 
     public void KillZombie(int tile, Player.Item item)
     {
-        // The item is ignored. Each kill removes exactly one zombie, and nothing stops the count
-        // from going below 0.
-        zombieEntity[tile]--;
+        // The item is ignored. Each kill removes exactly one zombie, and a tile with none stays at 0.
+        if (zombieEntity[tile] > 0)
+            zombieEntity[tile]--;
         UpdateTile();
     }
 }

@@ -105,6 +105,10 @@ public class GameplayTests
             game.Players.EquipPlayer(2, Player.Item.RollingPin);
         game.Click("Kill");
         Assert.Equal(5, game.Buttons().Count);
+
+        // A kill on a tile with no zombie leaves it at 0.
+        game.Click("Player3 item 1");
+        Assert.Equal(0, game.Zombies(12));
     }
 
     [Fact]
