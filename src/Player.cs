@@ -56,8 +56,8 @@ public class Player : BaseObject
     // Setter for Player's Position
     public void SetPosition(Vector2 value) => playerPos = value;
 
-    // Sets Player's Local position.
-    private Vector3 SetLocalPosition()
+    // Gets Player's Local position.
+    private Vector3 GetLocalPosition()
     {
         // Initializes Local Position.
         Vector3 localPos;
@@ -85,7 +85,7 @@ public class Player : BaseObject
     {
         // The position is stored before the tween starts, so OnCompleteMove checks the new square.
         this.playerPos = position;
-        transform.DOLocalMove(this.SetLocalPosition(), 1f).OnComplete(this.OnCompleteMove);
+        transform.DOLocalMove(this.GetLocalPosition(), 1f).OnComplete(this.OnCompleteMove);
     }
 
     // This method is called when player completes the move action.
