@@ -18,7 +18,6 @@ public class MathGGJ
         // The numbers are read with a decimal point whatever the culture, as Vector2 prints them.
         float x = float.Parse(sArray[0], System.Globalization.CultureInfo.InvariantCulture);
         float y = float.Parse(sArray[1], System.Globalization.CultureInfo.InvariantCulture);
-        Vector2 pos = new Vector2(x, y);
-        return pos;
+        return new Vector2(x, y);
     }
 }

@@ -55,7 +55,7 @@ public class MoveCanvas : BaseCanvas
     {
         // The current square is read once, when buttons are built, so SetPlayerCurrentPos must be
         // called before Start runs or the buttons surround square 0.
-        for (int i = 0, len = 25, currPos = this.GetPlayerCurrentPos(); i < len; i++)
+        for (int i = 0, currPos = this.GetPlayerCurrentPos(); i < 25; i++)
         {
             // Up and down steps off the board fall outside 0 to 24 and never match; the column
             // checks stop left and right steps from wrapping to the neighbouring row.

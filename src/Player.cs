@@ -59,16 +59,11 @@ public class Player : BaseObject
     // Gets Player's Local position.
     private Vector3 GetLocalPosition()
     {
-        // Initializes Local Position.
-        Vector3 localPos;
-
         // x: -4.75 + 0.5 * index_modulo_2 + 1 * playerPos.x
         // y: 2.25  - 0.5 * index_div_2 - 1 * playerPos.y
-        localPos = new Vector3(-4.75f + 0.5f * (GameplayScene.playerIndex % 2) + 1 * playerPos.x, 2.25f - 0.5f * (GameplayScene.playerIndex / 2) - 1 * playerPos.y);
-
         // For example, with player index 3 at (2, 2) this gives (-2.25, -0.25); each player takes
         // its own quarter of a square.
-        return localPos;
+        return new Vector3(-4.75f + 0.5f * (GameplayScene.playerIndex % 2) + 1 * playerPos.x, 2.25f - 0.5f * (GameplayScene.playerIndex / 2) - 1 * playerPos.y);
     }
 
     // Equips item to player's inventory.
@@ -99,9 +94,7 @@ public class Player : BaseObject
             if (items.Contains(Item.Toolbox))
             {
                 // Every carried toolbox is counted, so carrying two adds 2 to the shared counter.
-                List<Item> temp = items.FindAll(itm => itm == Item.Toolbox);
-
-                GameplayScene.toolBoxCounter += temp.Count;
+                GameplayScene.toolBoxCounter += items.FindAll(itm => itm == Item.Toolbox).Count;
                 items.RemoveAll(itm => itm == Item.Toolbox);
 
                 Debug.Log("You have " + GameplayScene.toolBoxCounter + 
