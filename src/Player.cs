@@ -20,12 +20,9 @@ public class Player : BaseObject
 
     // Enumeration for Player's Action.
     public enum EnumAction { EndTurn };
-    // Enumeration for all items in the game.
+    // Enumeration for all items in the game. Enum values index itemSprite_img in the inventory
+    // canvas, so reordering them needs the sprite array reordered to match.
     public enum Item { Toolbox, Molotov, Dynamite,
-                         /// <summary>
-                         /// Enum values index itemSprite_img in the inventory canvas, so reordering
-                         /// them needs the sprite array reordered to match.
-                         /// </summary>
                          RollingPin, FryingPan, KitchenKnife, BaseballBat, Wrench, Hammer, FireAxe,
                          FireExtuingisher, HandGun, LongGun, Rifle, TwinGun, SniperGun, ShotGun, MachineGun,
                          LabCoat}
