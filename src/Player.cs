@@ -91,8 +91,7 @@ public class Player : BaseObject
             if (items.Contains(Item.Toolbox))
             {
                 // Every carried toolbox is counted, so carrying two adds 2 to the shared counter.
-                GameplayScene.toolBoxCounter += items.FindAll(itm => itm == Item.Toolbox).Count;
-                items.RemoveAll(itm => itm == Item.Toolbox);
+                GameplayScene.toolBoxCounter += items.RemoveAll(itm => itm == Item.Toolbox);
 
                 Debug.Log("You have " + GameplayScene.toolBoxCounter + 
                           " toolbox" + (GameplayScene.toolBoxCounter > 1 ? "es" : "") + " stored in the Laboratorium.");
